@@ -1,0 +1,17 @@
+using UnityEngine;
+[System.Serializable]
+public class trailerForce : MonoBehaviour {
+	
+	public DriveScript truckHandler;
+	public WheelCollider trailerFl;
+	public WheelCollider trailerFr;
+	public WheelCollider trailerRl;
+	public WheelCollider trailerRr;
+	public WheelCollider trailerRl2;
+	public WheelCollider trailerRr2;
+	public bool trailerGranted = false;
+	
+	
+	public virtual void FixedUpdate (){
+	}
+}
