@@ -109,7 +109,7 @@ public class Level {
 			TouchWheelAt(degrees);
 			Tick();
 		}
-		Console.WriteLine($"1. held: input {drive.steeringInput}, wheels {drive.wheelFl.steerAngle}\n2. cab wheel {TopFront(cab)}");
+		Console.WriteLine($"1. held: wheel {TopFront(steering)}, input {drive.steeringInput}, wheels {drive.wheelFl.steerAngle}\n2. cab wheel {TopFront(cab)}");
 		Console.WriteLine($"3. Frc {TopFront(truckWheel)}, trailer {TopFront(trailerWheel)}, board {TopFront(board)}");
 		Input.touches = new Touch[0];
 		for(int i = 0; i < 8; i++)

@@ -10,7 +10,7 @@ public class LevelTests {
 
 	// A case a job: the example's line for it.
 	[Theory]
-	[InlineData("1. held: input 0.25, wheels 7.5")]
+	[InlineData("1. held: wheel (1.00, 0.00, 1.00), input 0.25, wheels 7.5")]
 	[InlineData("1. lifted: input 0, wheels 0")]
 	[InlineData("2. cab wheel (1.00, 1.00, 0.00)")]
 	[InlineData("3. Frc (0.03, -1.40, 0.22), trailer (0.00, 0.22, 1.40), board (0.13, 1.00, 0.99)")]
@@ -39,24 +39,22 @@ public class LevelTests {
 	public void TheWheelTurnsTheShortWayOverItsTopStopsAtMaxRotationAndIgnoresTouchesOffIt (){
 		Drag(350, 10);
 		Assert.Equal(20f / 360, level.steering.normalizedTurn, 4);
-		Drag(55, 100, 145, 190, 235, 280, 325, 10, 55);
+		Drag(350);
+		Assert.Equal(0, level.steering.normalizedTurn, 4);
+		Drag(10, 55, 100, 145, 190, 235, 280, 325, 10, 55);
 		Assert.Equal(1, level.steering.normalizedTurn);
-		Input.touches = new[] { new Touch { position = new Vector2(500, 500) } };
+		Input.touches = new[] { new Touch { position = new Vector2(0, 0) } };
 		level.Tick();
 		Assert.Equal(0.5f, level.steering.normalizedTurn);
 	}
 
 	[Fact]
-	public void AWheelNotOnTheRightIsNotTurnedRound (){
+	public void OtherNamesOrTagsAndASecondTrailerTriggerChangeNothing (){
 		WheelAlignmentScript wheel = Level.Make<WheelAlignmentScript>();
 		wheel.CorrespondingCollider = level.drive.wheelFl;
 		wheel.Start();
 		wheel.FixedUpdate();
 		Assert.Equal(1, (wheel.transform.rotation * new Vector3(0, 1, 0)).y);
-	}
-
-	[Fact]
-	public void OtherTagsAndASecondTrailerTriggerChangeNothing (){
 		Collider cone = Level.Make<Collider>("noHit");
 		level.hitch.OnTriggerEnter(cone);
 		level.space.OnTriggerEnter(cone);
