@@ -109,21 +109,21 @@ public class Level {
 			TouchWheelAt(degrees);
 			Tick();
 		}
-		Console.WriteLine($"1. held: wheel {TopFront(steering)}, input {drive.steeringInput}, wheels {drive.wheelFl.steerAngle}\n2. cab wheel {TopFront(cab)}");
-		Console.WriteLine($"3. Frc {TopFront(truckWheel)}, trailer {TopFront(trailerWheel)}, board {TopFront(board)}");
+		Console.WriteLine($"held: wheel {TopFront(steering)}, input {drive.steeringInput}, wheels {drive.wheelFl.steerAngle}\ncab wheel {TopFront(cab)}");
+		Console.WriteLine($"Frc {TopFront(truckWheel)}, trailer {TopFront(trailerWheel)}, board {TopFront(board)}");
 		Input.touches = new Touch[0];
 		for(int i = 0; i < 8; i++)
 			Tick();
-		Console.WriteLine($"1. lifted: input {drive.steeringInput}, wheels {drive.wheelFr.steerAngle}");
+		Console.WriteLine($"lifted: input {drive.steeringInput}, wheels {drive.wheelFr.steerAngle}");
 		hitch.OnTriggerEnter(trailer);
 		Tick();
-		Console.WriteLine($"4. coupled {hitch.isAttached}, support {hitch.support.activeSelf}, kinematic {trailer.GetComponent<Rigidbody>().isKinematic}, swing {hitch.GetComponent<CharacterJoint>().swing1Limit.limit}, sounds {hitch.GetComponent<AudioSource>().oneShotsPlayed}, camera {cam.distance} away at {cam.transform.position}");
+		Console.WriteLine($"coupled {hitch.isAttached}, support {hitch.support.activeSelf}, kinematic {trailer.GetComponent<Rigidbody>().isKinematic}, swing {hitch.GetComponent<CharacterJoint>().swing1Limit.limit}, sounds {hitch.GetComponent<AudioSource>().oneShotsPlayed}, camera {cam.distance} away at {cam.transform.position}");
 		space.OnTriggerEnter(Make<Collider>("ParkingTrigger"));
-		Console.WriteLine($"5. done panel {gui.levelDonePanel.activeSelf}");
+		Console.WriteLine($"done panel {gui.levelDonePanel.activeSelf}");
 		Crash(truckHit.OnCollisionEnter, "cone", "noHit");
 		Crash(truckHit.OnCollisionEnter, "wall", "Untagged");
 		Crash(load.OnCollisionEnter, "road", "Untagged");
-		Console.WriteLine($"7. gate speed {boom["boomAnim"].speed}\n8. centre of mass {truck.centerOfMass}");
+		Console.WriteLine($"gate speed {boom["boomAnim"].speed}\ncentre of mass {truck.centerOfMass}");
 	}
 
 	static Vector3 TopFront (Component c) => c.transform.rotation * new Vector3(0, 1, 1);
@@ -133,6 +133,6 @@ public class Level {
 		gui.levelFailedPanel.SetActive(false);
 		gui.buttons = new[] { new GameObject("Gas") };
 		onCollisionEnter(new Collision { gameObject = new GameObject(what) { tag = tag } });
-		Console.WriteLine($"6. {what}: failed panel {gui.levelFailedPanel.activeSelf}, button {gui.buttons[0].activeSelf}");
+		Console.WriteLine($"{what}: failed panel {gui.levelFailedPanel.activeSelf}, button {gui.buttons[0].activeSelf}");
 	}
 }

@@ -8,20 +8,20 @@ using Xunit;
 public class LevelTests {
 	private readonly Level level = new();
 
-	// A case a job: the example's line for it.
+	// A line the example prints for each thing the scripts do.
 	[Theory]
-	[InlineData("1. held: wheel (1.00, 0.00, 1.00), input 0.25, wheels 7.5")]
-	[InlineData("1. lifted: input 0, wheels 0")]
-	[InlineData("2. cab wheel (1.00, 1.00, 0.00)")]
-	[InlineData("3. Frc (0.03, -1.40, 0.22), trailer (0.00, 0.22, 1.40), board (0.13, 1.00, 0.99)")]
-	[InlineData("4. coupled True, support False, kinematic False, swing 177, sounds 1, camera 13 away at (0.00, 3.36, -16.56)")]
-	[InlineData("5. done panel True")]
-	[InlineData("6. cone: failed panel False, button True")]
-	[InlineData("6. wall: failed panel True, button False")]
-	[InlineData("6. road: failed panel True, button False")]
-	[InlineData("7. gate speed 0.5")]
-	[InlineData("8. centre of mass (0.00, -0.50, 0.30)")]
-	public void TheExampleDoesEachJob (string line){
+	[InlineData("held: wheel (1.00, 0.00, 1.00), input 0.25, wheels 7.5")]
+	[InlineData("lifted: input 0, wheels 0")]
+	[InlineData("cab wheel (1.00, 1.00, 0.00)")]
+	[InlineData("Frc (0.03, -1.40, 0.22), trailer (0.00, 0.22, 1.40), board (0.13, 1.00, 0.99)")]
+	[InlineData("coupled True, support False, kinematic False, swing 177, sounds 1, camera 13 away at (0.00, 3.36, -16.56)")]
+	[InlineData("done panel True")]
+	[InlineData("cone: failed panel False, button True")]
+	[InlineData("wall: failed panel True, button False")]
+	[InlineData("road: failed panel True, button False")]
+	[InlineData("gate speed 0.5")]
+	[InlineData("centre of mass (0.00, -0.50, 0.30)")]
+	public void TheExamplePrints (string line){
 		StringWriter output = new();
 		Console.SetOut(output);
 		Level.Main();
