@@ -34,21 +34,19 @@ public class TouchSteering : MonoBehaviour {
 	public virtual void RotateWheelIfTouched (){
 		float temAngle;
 		RaycastHit hit;
-		Touch touch;
 		
 		TouchInfos touchInfos = isGameObjectTouched(this.name);
 		if(touchInfos.isTouched){
 			hit = touchInfos.hitInfo;
-			touch = touchInfos.touchInfo;
 			
 			if(Vector3.Distance(hit.point,myTransform.position)<=0.02f)
 				return;
 				
 			if(firstAngle == 0){
-				firstAngle = ((Mathf.Atan2((hit.point.x-myTransform.position.x),(hit.point.y-myTransform.position.y))) * 57.2957795f);
+				firstAngle = ((Mathf.Atan2((hit.point.x-myTransform.position.x),(hit.point.y-myTransform.position.y))) * Mathf.Rad2Deg);
 				previousAngle = (360+firstAngle)%360;
 			}else{
-				temAngle = ((Mathf.Atan2((hit.point.x-myTransform.position.x),(hit.point.y-myTransform.position.y))) * 57.2957795f);
+				temAngle = ((Mathf.Atan2((hit.point.x-myTransform.position.x),(hit.point.y-myTransform.position.y))) * Mathf.Rad2Deg);
 				temAngle = (360+temAngle)%360;
 				
 				if(Mathf.Abs(temAngle-previousAngle)<=300){
@@ -75,14 +73,14 @@ public class TouchSteering : MonoBehaviour {
 	}
 	
 	public virtual TouchInfos isGameObjectTouched ( string objName ){
-		foreach(Touch ua in Input.touches) {
-			Vector2 position = ua.position;
+		foreach(Touch touch in Input.touches) {
+			Vector2 position = touch.position;
 			Ray ray = camToUse.ScreenPointToRay(position);	
 			RaycastHit hit = new RaycastHit();
 			
 			if(Physics.Raycast(ray, out hit)){
 				if(hit.collider.gameObject.name==objName){
-					return new TouchInfos(true, hit, ua);
+					return new TouchInfos(true, hit, touch);
 				}
 			}
 		}
@@ -92,7 +90,7 @@ public class TouchSteering : MonoBehaviour {
 	 
 	public virtual bool checkTouch ( Vector2 position ){
 	
-	  foreach(Touch ua in Input.touches){
+	  foreach(Touch touch in Input.touches){
 		Ray ray = camToUse.ScreenPointToRay(position);	
 		RaycastHit hit = new RaycastHit();
 			if(Physics.Raycast(ray, out hit)){

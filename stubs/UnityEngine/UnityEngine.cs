@@ -93,6 +93,7 @@ public struct Quaternion {
 }
 
 public static class Mathf {
+	public const float Rad2Deg = 180 / MathF.PI;
 	public static float Atan2 (float y, float x) => MathF.Atan2(y, x);
 	public static float Abs (float f) => Math.Abs(f);
 	public static float Clamp (float value, float min, float max) => Math.Max(min, Math.Min(max, value));
