@@ -22,18 +22,15 @@ public class attachTrailer : MonoBehaviour {
 			trailerJoint = gameObject.AddComponent<CharacterJoint>();
 			trailerJoint.connectedBody = trailerModel.GetComponent<Rigidbody>();
 			trailerJoint.connectedAnchor = attachPointTrailer.transform.position ;
-			float sw = 177;
 			SoftJointLimit dSwing1 = trailerJoint.swing1Limit;
-			dSwing1.limit = sw;
+			dSwing1.limit = 177;
 			trailerJoint.swing1Limit = dSwing1;
-			sw = 177;
 			SoftJointLimit dSwing2 = trailerJoint.swing2Limit;
-			dSwing2.limit = sw;
+			dSwing2.limit = 177;
 			trailerJoint.swing2Limit = dSwing2;
 			GetComponent<AudioSource>().PlayOneShot(GetComponent<AudioSource>().clip, 1.0f);
-			float nLC = midPoint.transform.localPosition.z-4; //ENTFERNUNG ANHAENGER
 			Vector3 midPos = midPoint.transform.localPosition;
-			midPos.z = nLC;
+			midPos.z -= 4; //ENTFERNUNG ANHAENGER
 			midPoint.transform.localPosition = midPos;
 			mainCam.GetComponent<cameraRotation>().distance = 13;
 			mainCam.GetComponent<cameraRotation>().min = 15;
